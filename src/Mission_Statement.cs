@@ -7,7 +7,7 @@ public class Mission_Statement : MonoBehaviour
     {
         // The index comes from the saved level and defaults to 0. A value outside the array
         // throws.
-        MissionStatement[PlayerPrefs.GetInt("Selected_Levels")].SetActive(true);
+        MissionStatement[PlayerPrefs.GetInt("Selected_Level")].SetActive(true);
         // Audio stays paused until Start_Button_Pressed or a scene's Start unpauses it.
         AudioListener.pause = true;
     }

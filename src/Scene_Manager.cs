@@ -118,23 +118,27 @@ public class Scene_Manager : MonoBehaviour
     }
     public void Delete_All_Progress()
     {
-
+        PlayerPrefs.DeleteAll();
     }
     public void Mission07()
     {
-
+        PlayerPrefs.SetInt("Selected_Level", 6);
+        SceneManager.LoadScene("Gameplay");
     }
     public void Mission08()
     {
-
+        PlayerPrefs.SetInt("Selected_Level", 7);
+        SceneManager.LoadScene("Gameplay");
     }
     public void Mission09()
     {
-
+        PlayerPrefs.SetInt("Selected_Level", 8);
+        SceneManager.LoadScene("Gameplay");
     }
     public void Mission10()
     {
-
+        PlayerPrefs.SetInt("Selected_Level", 9);
+        SceneManager.LoadScene("Gameplay");
     }
     #endregion
 

@@ -50,6 +50,20 @@ public class GameplayTests
     }
 
     [Fact]
+    public void LevelButtonLeadsToItsStatementAndSetup()
+    {
+        foreach (var (button, vehicle) in new[] { ("Mission04", "ShipCar"), ("Mission07", "Truck") })
+        {
+            Steps.Fresh<Scene_Manager>().gameObject.SendMessage(button);
+            var game = Scenes.Gameplay("Untagged");
+            Steps.Run(1);
+            Assert.Equal(new[] { "MissionStatement" + button.Substring(7) }, game.Canvas.MissionStatement.Where(p => p.activeSelf).Select(p => p.name));
+            Assert.True(Scenes.ObjectsOf(game.Vehicle).Single(o => o.name == vehicle).activeSelf);
+            Assert.True(AudioListener.pause);
+        }
+    }
+
+    [Fact]
     public void StayingInTheZoneParksAfter150Steps()
     {
         var game = Steps.Play(1, "GetCar");

@@ -70,11 +70,15 @@ public class MenuTests
     [Fact]
     public void LevelButtonsSaveTheLevelAndLoadGameplay()
     {
-        foreach (int level in Enumerable.Range(0, 6))
+        foreach (int level in Enumerable.Range(0, 10))
         {
             Steps.Fresh<Scene_Manager>().gameObject.SendMessage($"Mission{level + 1:00}");
             Assert.Equal((level, "Gameplay"), (PlayerPrefs.GetInt("Selected_Level"), ActiveScene));
         }
+        PlayerPrefs.SetInt("UnlockedLevel", 4);
+        PlayerPrefs.SetInt("CoinValue", 300);
+        Steps.Fresh<Scene_Manager>().gameObject.SendMessage("Delete_All_Progress");
+        Assert.Equal((0, 0, 0), (PlayerPrefs.GetInt("Selected_Level"), PlayerPrefs.GetInt("UnlockedLevel"), PlayerPrefs.GetInt("CoinValue")));
         Assert.True(Quits(Steps.Fresh<Scene_Manager>().gameObject, "QuitGame"));
     }
 
