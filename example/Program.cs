@@ -33,7 +33,6 @@ public class Gameplay
     public TimeCountDown Timer;
     public RCC_Camera Camera;
     public Scene_Manager Buttons;
-    public Collider Zone;
 }
 
 /// <summary>Builds in code what the scenes would hold.</summary>
@@ -92,8 +91,8 @@ public static class Scenes
         game.Camera.gameObject.AddComponent<Camera_Script>();
         game.Timer = Build<TimeCountDown>("TimeCountDown");
         game.Buttons = Build<Scene_Manager>("Buttons");
-        game.Zone = new GameObject("ParkingZone") { tag = zoneTag }.AddComponent<Collider>();
-        UnityHost.Touch(game.Vehicle.gameObject.AddComponent<Collider>(), game.Zone);
+        var zone = new GameObject("ParkingZone") { tag = zoneTag };
+        UnityHost.Touch(game.Vehicle.gameObject.AddComponent<Collider>(), zone.AddComponent<Collider>());
         return game;
     }
 }
