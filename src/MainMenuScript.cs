@@ -75,7 +75,7 @@ public class MainMenuScript : MonoBehaviour
     }
     public void PrivacyPolicy()
     {
-        isPrivacyPolicy=false;
+        isPrivacyPolicy=true;
     }
 
     public void Play()

@@ -24,6 +24,7 @@ public class TimeCountDown : MonoBehaviour
 
     public void UpdateLevelTimer(float totalSeconds)
     {
+        if (totalSeconds < 0) totalSeconds = 0;
         int minutes = Mathf.FloorToInt(totalSeconds / 60f);
         // Rounding can give 60: with 59.6 seconds left this yields 0 and 60, which the block below
         // turns into 01:00.

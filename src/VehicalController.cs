@@ -177,7 +177,7 @@ public class VehicalController : MonoBehaviour
             Canvas_Working.Canvas_Working_INST.Second_City_4th_Col.SetActive(true);
             Canvas_Working.Canvas_Working_INST.Dummy_Truck2.SetActive(true);
             Canvas_Working.Canvas_Working_INST.Dummy_Truck2.transform.position = Canvas_Working.Canvas_Working_INST.Second_City_3rd_Col.transform.position;
-            Canvas_Working.Canvas_Working_INST.Dummy_Truck2.transform.position = Canvas_Working.Canvas_Working_INST.Second_City_3rd_Col.transform.position;
+            Canvas_Working.Canvas_Working_INST.Dummy_Truck2.transform.eulerAngles = Canvas_Working.Canvas_Working_INST.Second_City_3rd_Col.transform.eulerAngles;
             Car04.SetActive(true);
             Car04.transform.position = Canvas_Working.Canvas_Working_INST.Dummy_Truck2.transform.position;
             Car04.transform.eulerAngles = Canvas_Working.Canvas_Working_INST.Dummy_Truck2.transform.eulerAngles;
