@@ -29,7 +29,6 @@ public class TimeCountDown : MonoBehaviour
         // Rounding can give 60: with 59.6 seconds left this yields 0 and 60, which the block below
         // turns into 01:00.
         int seconds = Mathf.RoundToInt(totalSeconds % 60f);
-        string formatedSeconds = seconds.ToString();
 
         if (seconds == 60)
         {
