@@ -38,7 +38,6 @@ public class VehicalController : MonoBehaviour
         // Resets speed in case the scene was reached while paused.
         Time.timeScale = 1;
         ParkingSlider.value = 0;
-        ParkingSlider.value = 0;
         Debug.Log(PlayerPrefs.GetInt("Selected_Level"));
         // Each block matches one zero-based Selected_Level; 8 and any unmatched value get only the
         // resets above.
